@@ -40,13 +40,7 @@ namespace Artech.Helper
     {
         public PropertySpec(string name, Type type, string category, string description)
         {
-            Name = name;
-            Type = type;
         }
-
-        public string Name { get; }
-
-        public Type Type { get; }
     }
 
     public class PropertyTable
